@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VelviNia.PuzzleGame.Booster;
 using VelviNia.PuzzleGame.MainLevels;
 using UnityEngine.AI;
 using Action = System.Action;

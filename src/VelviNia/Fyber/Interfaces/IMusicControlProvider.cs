@@ -1,0 +1,8 @@
+namespace VelviNia.Fyber.Interfaces
+{
+    public interface IMusicControlProvider
+    {
+        void PauseMusic();
+        void ResumeMusic();
+    }
+}

@@ -1,0 +1,9 @@
+namespace VelviNia.PuzzleGame.MainLevels
+{
+    public class MainProgressionManager
+    {
+        public class PersistableState
+        {
+        }
+    }
+}
