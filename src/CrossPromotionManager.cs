@@ -78,7 +78,7 @@ public class CrossPromotionManager : CrossPromotionManagerBase, MapPopupManager.
         // Fires only on the win that leaves the farthest unlocked level exactly two below the
         // threshold (threshold 10 means level 8), so promotions are prepared before the popup can
         // appear.
-        if (e.type == GameEvent.Type.LEVEL_WON && GetFarthestUnlockedLevelNr() == Config.LevelNrRequired - 2) {
+        if (e.type == GameEvent.Type.LEVEL_WON && Config != null && GetFarthestUnlockedLevelNr() == Config.LevelNrRequired - 2) {
             VerifyPromotionsToHandle();
         }
     }

@@ -36,6 +36,8 @@ public class SimpleTrailMesh : MonoBehaviour
     {
         Destroy(mesh);
         mesh = null;
+        Destroy(animatedMaterial);
+        animatedMaterial = null;
     }
 
     void Update()
