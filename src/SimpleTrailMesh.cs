@@ -112,10 +112,10 @@ public class SimpleTrailMesh : MonoBehaviour
         // Clear before assigning so the new vertex array never mismatches the old triangle
         // indices; with fewer than two points the mesh ends up empty.
         mesh.Clear();
-        mesh.vertices = (meshVerts.ToArray());
-        mesh.uv = (meshUvs.ToArray());
+        mesh.vertices = meshVerts.ToArray();
+        mesh.uv = meshUvs.ToArray();
         mesh.colors = meshColors.ToArray();
-        mesh.triangles = (meshTris.ToArray());
+        mesh.triangles = meshTris.ToArray();
         mesh.RecalculateBounds();
     }
 
