@@ -53,10 +53,9 @@ public class CrossPromotionManager : CrossPromotionManagerBase, MapPopupManager.
 
     private bool ShouldShowPopup()
     {
-        var result = currentPromotion != null && !currentPromotion.isInstalled && 
+        return currentPromotion != null && !currentPromotion.isInstalled && 
                 Config != null &&
                 PlayerState.FarthestUnlockedLevelHumanNumber >= Config.LevelNrRequired;
-        return result;
     }
 
     /// <summary>
