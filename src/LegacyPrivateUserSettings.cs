@@ -1,8 +1,5 @@
-using System;
 using System.Collections.Generic;
 using VelviNia.PuzzleGame.MainLevels;
-using UnityEngine.AI;
-using Action = System.Action;
 
 /// <summary>
 /// Player record of lives, coins, one-time free-bee flags, paying status and nested level and
